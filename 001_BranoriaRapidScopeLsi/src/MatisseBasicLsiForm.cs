@@ -220,6 +220,7 @@ namespace Branoria.RapidScope.Lsi
 
         public void ReflectSettingsToUi(bool fullReflect)
         {
+            SetMapfile();
         }
 
         public void ShowParameterForm(Icon icon)
