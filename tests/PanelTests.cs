@@ -71,6 +71,9 @@ namespace Branoria.RapidScope.Tests {
             Write(1, "0x3000", "1", "0x7");
             Write(2, "nowhere", "1", "0x9");
             Assert.Equal("0x0000", Get<ComboBox>("memoryWriteAddress2ComboBox").Text);
+            Write(1, "0x3000", "1", "zz");
+            Assert.Equal("0x0000", Get<TextBox>("memoryWriteData1TextBox").Text);
+            Assert.Equal("0x7", Read(1, "0x3000", "1"));
 
             Get<TextBox>("memoryReadData1TextBox").Text = "unchanged";
             Assert.Equal("unchanged", Read(1, "0xZZ", "1"));

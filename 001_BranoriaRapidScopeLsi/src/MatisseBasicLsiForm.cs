@@ -11,6 +11,7 @@ using Branoria.MtProxy.Common;
 using Branoria.RapidScope.Plugin;
 using Branoria.RapidScope.Settings;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -34,9 +35,10 @@ namespace Branoria.RapidScope.Lsi
         /// <summary>
         /// Holds the latest response for each API id. OnSingleApiResponseReceived adds entries and
         /// WaitForSingleApiResponse takes them out, so a second response for the same id replaces
-        /// one that has not been taken yet.
+        /// one that has not been taken yet. Responses arrive on the communication thread while a
+        /// pool thread polls, so the table is a concurrent one.
         /// </summary>
-        private readonly Dictionary<BuiltinSingleApiId, ResponseData?> _singleResponseTable;
+        private readonly ConcurrentDictionary<BuiltinSingleApiId, ResponseData?> _singleResponseTable;
         /// <summary>
         /// Position i in this list is the same index i in MatisseBasicSettings.ReadAddresses and
         /// ReadSizes, so the order rows are added in is the order they are saved in.
@@ -83,7 +85,7 @@ namespace Branoria.RapidScope.Lsi
             _addressCombobBoxList.Add(memoryWriteAddress1ComboBox);
             _addressCombobBoxList.Add(memoryWriteAddress2ComboBox);
 
-            _singleResponseTable = new Dictionary<BuiltinSingleApiId, ResponseData?>();
+            _singleResponseTable = new ConcurrentDictionary<BuiltinSingleApiId, ResponseData?>();
             _builtinApiAccessor = new BuiltinApiAccessor();
         }
         #region Public Methods
@@ -160,9 +162,8 @@ namespace Branoria.RapidScope.Lsi
                 // exists.
                 if (i < timeout)
                 {
-                    response = _singleResponseTable[apiId];
-                    // Removing the entry means the next wait has to get a new response.
-                    _singleResponseTable.Remove(apiId);
+                    // Taking the entry out means the next wait has to get a new response.
+                    _singleResponseTable.TryRemove(apiId, out response);
                 }
                 else
                 {
@@ -297,6 +298,10 @@ namespace Branoria.RapidScope.Lsi
                 // match.
                 ushort size = Convert.ToUInt16(_readComponents[index].Size.SelectedItem.ToString());
 
+                // A response that came after an earlier read timed out is dropped, so the wait
+                // below returns only the response to this read.
+                _singleResponseTable.TryRemove(BuiltinSingleApiId.ReadMemory, out _);
+
                 switch(size)
                 {
                     case 1:
@@ -364,8 +369,18 @@ namespace Branoria.RapidScope.Lsi
                 }
 
                 ushort size = Convert.ToUInt16(_writeComponents[index].Size.SelectedItem.ToString());
-                // The data box is also read as hex with an optional 0x prefix.
-                uint value = Convert.ToUInt32(_writeComponents[index].Data.Text,16);
+                // The data box is also read as hex with an optional 0x prefix. Text that is not
+                // hex, or is bigger than 32 bits, resets the box and sends nothing.
+                uint value;
+                try
+                {
+                    value = Convert.ToUInt32(_writeComponents[index].Data.Text,16);
+                }
+                catch (Exception ex)
+                {
+                    _writeComponents[index].Data.Text = "0x0000";
+                    return;
+                }
 
                 switch (size)
                 {

@@ -29,7 +29,8 @@ namespace Branoria.RapidScope.Settings {
         public string MapFile {
             get => _mapFile;
             // Only a path to an existing file is kept; it is parsed at once and the name list is
-            // rebuilt from each row's first column, in table order.
+            // rebuilt from each row's first column, in table order. Any other path clears the
+            // table and the names.
             set {
                 if (File.Exists(value)) {
                     _mapFile = value;
@@ -44,6 +45,8 @@ namespace Branoria.RapidScope.Settings {
                 }
                 else {
                     _mapFile = string.Empty;
+                    _variableTable = null;
+                    _variableNames = new string[] { };
                 }
             }
         }
