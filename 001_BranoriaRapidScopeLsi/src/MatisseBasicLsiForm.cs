@@ -49,7 +49,7 @@ namespace Branoria.RapidScope.Lsi
         /// <summary>
         /// Used only by SetMapfile, which refills each box with the variable names.
         /// </summary>
-        private List<ComboBox> _addressCombobBoxList;
+        private List<ComboBox> _addressComboBoxList;
         /// <summary>
         /// Gives the variable names, addresses and sizes used to turn a name typed in an address
         /// box into an address.
@@ -79,11 +79,11 @@ namespace Branoria.RapidScope.Lsi
             _writeComponents.Add(new MemoryAccessComponents(memoryWriteAddress1ComboBox, memoryWriteDataSize1ComboBox, memoryWriteData1TextBox, memoryWrite1Button));
             _writeComponents.Add(new MemoryAccessComponents(memoryWriteAddress2ComboBox, memoryWriteDataSize2ComboBox, memoryWriteData2TextBox, memoryWrite2Button));
 
-            _addressCombobBoxList = new List<ComboBox>();
-            _addressCombobBoxList.Add(memoryReadAddress1ComboBox);
-            _addressCombobBoxList.Add(memoryReadAddress2ComboBox);
-            _addressCombobBoxList.Add(memoryWriteAddress1ComboBox);
-            _addressCombobBoxList.Add(memoryWriteAddress2ComboBox);
+            _addressComboBoxList = new List<ComboBox>();
+            _addressComboBoxList.Add(memoryReadAddress1ComboBox);
+            _addressComboBoxList.Add(memoryReadAddress2ComboBox);
+            _addressComboBoxList.Add(memoryWriteAddress1ComboBox);
+            _addressComboBoxList.Add(memoryWriteAddress2ComboBox);
 
             _singleResponseTable = new ConcurrentDictionary<BuiltinSingleApiId, ResponseData?>();
             _builtinApiAccessor = new BuiltinApiAccessor();
@@ -133,7 +133,7 @@ namespace Branoria.RapidScope.Lsi
             if (responseData.Receivers.HasFlag(Node.Worker0))
             {
                 // Read Memoryの応答
-                var apiId = (BuiltinSingleApiId)(uint)(responseData.ParameterId >> 16);
+                var apiId = (BuiltinSingleApiId)(responseData.ParameterId >> 16);
                 _singleResponseTable[apiId] = responseData;
             }
         }
@@ -146,7 +146,7 @@ namespace Branoria.RapidScope.Lsi
         public async Task<ResponseData?> WaitForSingleApiResponse(BuiltinSingleApiId apiId, uint timeout = 1000)
         {
             ResponseData? response = default;
-            await System.Threading.Tasks.Task.Run(() => 
+            await Task.Run(() => 
             {
                 uint i = 0;
                 // Makes at most timeout passes with a 1 ms sleep each, so the default of 1000
@@ -178,7 +178,7 @@ namespace Branoria.RapidScope.Lsi
         {
             // Items.Clear can empty the box, so the text is saved first and put back if it is
             // still valid.
-            foreach(var cmb in _addressCombobBoxList)
+            foreach(var cmb in _addressComboBoxList)
             {
                 string defaultValue = cmb.Text;
                 cmb.Items.Clear();
@@ -207,11 +207,7 @@ namespace Branoria.RapidScope.Lsi
         {
             if (responseData.Receivers.HasFlag(Node.Worker0))
             {
-                ushort apiId = (ushort)(responseData.ParameterId >> 16);
-                uint apiToken = responseData.ApiToken;
-                uint result = (uint)responseData.Data;
-
-                if (apiToken == MtProxyConstants.BuiltinApiToken)
+                if (responseData.ApiToken == MtProxyConstants.BuiltinApiToken)
                 {
                     // ビルトインフラッシュAPI
                     return;
@@ -287,7 +283,7 @@ namespace Branoria.RapidScope.Lsi
                         // caught below.
                         targetAddress = Convert.ToUInt32(address, 16);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         _readComponents[index].Address.Text = "0x0000";
                         return;
@@ -361,7 +357,7 @@ namespace Branoria.RapidScope.Lsi
                     {
                         targetAddress = Convert.ToUInt32(address, 16);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         _writeComponents[index].Address.Text = "0x0000";
                         return;
@@ -376,7 +372,7 @@ namespace Branoria.RapidScope.Lsi
                 {
                     value = Convert.ToUInt32(_writeComponents[index].Data.Text,16);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     _writeComponents[index].Data.Text = "0x0000";
                     return;
@@ -410,12 +406,12 @@ namespace Branoria.RapidScope.Lsi
             }
         }
 
-        private void MatisseDebugForm_Load(object sender, EventArgs e)
+        private void MatisseBasicLsiForm_Load(object sender, EventArgs e)
         {
 
         }
 
-        private void MatisseDebugForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void MatisseBasicLsiForm_FormClosing(object sender, FormClosingEventArgs e)
         {
 
         }
@@ -473,7 +469,7 @@ namespace Branoria.RapidScope.Lsi
 
         #endregion
 
-        #region Win From Designer Auto Generate Code
+        #region Win Form Designer Auto Generate Code
         /// <summary>
         /// 使用されているリソースに後処理を実行します。
         /// </summary>
@@ -933,8 +929,8 @@ namespace Branoria.RapidScope.Lsi
             this.Name = "MatisseBasicLsiForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MatisseDebugForm_FormClosing);
-            this.Load += new System.EventHandler(this.MatisseDebugForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MatisseBasicLsiForm_FormClosing);
+            this.Load += new System.EventHandler(this.MatisseBasicLsiForm_Load);
             this.memoryRead1GroupBox.ResumeLayout(false);
             this.memoryRead1GroupBox.PerformLayout();
             this.memoryWrite1GroupBox.ResumeLayout(false);
@@ -987,7 +983,7 @@ namespace Branoria.RapidScope.Lsi
         private ComboBox memoryReadAddress2ComboBox;
         private ComboBox memoryWriteAddress2ComboBox;
         #endregion
-        #region member vriable
+        #region member variable
         private IContainer components;
         #endregion
         #endregion
