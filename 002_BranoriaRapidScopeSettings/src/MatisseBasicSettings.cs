@@ -37,8 +37,7 @@ namespace Branoria.RapidScope.Settings {
                     _variableTable = MapfileParser.GetVariableTable(_mapFile);
                     List<string> names = new List<string>();
                     foreach (var row in _variableTable) {
-                        var name = row[0];
-                        names.Add(name);
+                        names.Add(row[(int)MapfileParser.VariableField.Name]);
                     }
 
                     _variableNames = names.ToArray();
@@ -112,11 +111,7 @@ namespace Branoria.RapidScope.Settings {
             }
             // Takes the first row whose name matches exactly, so with duplicate names the earlier
             // row wins.
-            string[] row = _variableTable.Find(new Predicate<string[]> (
-                s => {
-                    return s[0] == variableName;
-                }
-             ));
+            string[] row = _variableTable.Find(s => s[(int)MapfileParser.VariableField.Name] == variableName);
             if (row != null) {
                 return row[(int)field];
             } else {
